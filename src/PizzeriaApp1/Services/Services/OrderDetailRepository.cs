@@ -4,7 +4,6 @@ using PizzeriaApp1.DataLayer;
 using PizzeriaApp1.DomainClass;
 using PizzeriaApp1.Services.Repositories;
 
-//////OrderDetailRepository 
 namespace PizzeriaApp1.Services.Services
 {
     public class OrderDetailDetailRepository : IOrderDetailRepository
