@@ -63,8 +63,8 @@ namespace PizzeriaApp1.Services.Services
         public void UpdateSum(int orderId)
         {
             var order = _db.orders.Find(orderId);
-            order.SumDollar = _db.orderDetails.Where(o=>o.OrderId == order.OrderId).Select(d=> d.Count * d.PriceInDollar).Sum();
-            order.SumEuro = _db.orderDetails.Where(o => o.OrderId == order.OrderId).Select(d => d.Count * d.PriceInEuro).Sum();
+            order.SumDollar = _db.orderDetails.Where(d=>d.OrderId == order.OrderId).Select(d=> d.Count * d.PriceInDollar).Sum();
+            order.SumEuro = _db.orderDetails.Where(d => d.OrderId == order.OrderId).Select(d => d.Count * d.PriceInEuro).Sum();
             _db.Update(order);
             _db.SaveChanges();
         }
